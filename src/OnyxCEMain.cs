@@ -148,6 +148,9 @@ namespace OnyxCE
             }
 
             this.Text = String.Format("Onyx CE {0} {1}{2}", dash, fname, changed);
+
+            // Undo and Redo (and so Ctrl+Z and Ctrl+Y) follow the sprite, not the last menu paint.
+            editToolStripMenuItem_Paint(this, null);
         }
 
         //Make sure child windows dont move with the form when it is minimized/restored
@@ -777,6 +780,7 @@ namespace OnyxCE
                 if ((extension.ToLower() == ".png") && (sprite.FromPNG(ofd.FileName)))
                 {
                     editingType = "Sprite";
+                    filename = ofd.FileName;
                     pWin.Repaint();
                     frameSelector.Repaint();
                     animEditor.Setup();

@@ -276,8 +276,8 @@ namespace OnyxCE
 					Bitmap map=new Bitmap(this.Sprite.CurFrameImage);
 					for(i=0;i<n;i++)
 					{
-						x=curx+Dx*(i+1)/n;
-						y=cury+Dy*(i+1)/n;
+						x=curx+Dx*i/n;
+						y=cury+Dy*i/n;
 						map.SetPixel(x,y,col);
 					}
 					this.Sprite.SetFrame(this.Sprite.CurFrame,map);
