@@ -11,22 +11,12 @@ namespace OnyxCE
     public class AnimationFrameSelect : Form
     {
         private // variables
-        System.ComponentModel.IContainer components = null;
         Label frameSelectLabel;
         Label tickWaitLabel;
         Button okButton;
         Button cancelButton;
         public NumericUpDown frameSelectNud;
         public NumericUpDown tickWaitNud;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         #region Windows Form Designer generated code
         private void InitializeComponent()

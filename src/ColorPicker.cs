@@ -14,7 +14,6 @@ namespace OnyxCE
     public class ColorPicker : Form
     {
         private // variables
-        System.ComponentModel.IContainer components = null;
         Rectangle primaryRect = new Rectangle(8, 8, 32, 32);
         Rectangle secondaryRect = new Rectangle(48, 8, 32, 32);
 
@@ -22,15 +21,6 @@ namespace OnyxCE
         /// Read again from Owner on each use; it stays null while the window has no owner.
         /// </summary>
         OnyxCEMain mainWindow;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         #region Windows Form Designer generated code
         private void InitializeComponent()
