@@ -766,10 +766,11 @@ namespace OnyxCE
                 int extStart = ofd.FileName.LastIndexOf(".");
                 string extension = ofd.FileName.Substring(extStart);
 
-                sprite = new Sprite(1, 1, 1);
+                Sprite loaded = new Sprite(1, 1, 1);
 
-                if ((extension.ToLower() == ".ika-sprite") && (sprite.FromIkaSprite(ofd.FileName)))
+                if ((extension.ToLower() == ".ika-sprite") && (loaded.FromIkaSprite(ofd.FileName)))
                 {
+                    sprite = loaded;
                     editingType = "Sprite";
                     filename = ofd.FileName;
                     pWin.Repaint();
@@ -777,8 +778,9 @@ namespace OnyxCE
                     animEditor.Setup();
                     SetTitleBar();
                 }
-                if ((extension.ToLower() == ".png") && (sprite.FromPNG(ofd.FileName)))
+                if ((extension.ToLower() == ".png") && (loaded.FromPNG(ofd.FileName)))
                 {
+                    sprite = loaded;
                     editingType = "Sprite";
                     filename = ofd.FileName;
                     pWin.Repaint();
