@@ -73,7 +73,8 @@ namespace OnyxCE
             if (Sprite != null) {
                 animationFrameView.Items.Clear();
                 animFrames.Images.Clear();
-                animFrames.ImageSize = new Size(Sprite.CurFrameImage.Width, Sprite.CurFrameImage.Height);
+                // An image list holds no image over 256 pixels a side; larger frames are shrunk.
+                animFrames.ImageSize = new Size(Math.Min(Sprite.CurFrameImage.Width, 256), Math.Min(Sprite.CurFrameImage.Height, 256));
                 animList = Sprite.GetAnimation(animString);
                 // setup list with animation
                 for (int i = 0; i < animList.Count; i++) {
@@ -152,6 +153,7 @@ namespace OnyxCE
                 gr.DrawImage(buffer, 4, 4, (int)((decimal)buffer.Width * zoomNud.Value), (int)((decimal)buffer.Height * zoomNud.Value));
                 g.Dispose();
                 gr.Dispose();
+                buffer.Dispose();
                 if (curFrameIndex + 1 < animFrames.Images.Count) {
                     curFrameIndex++;
                 } else {
@@ -210,6 +212,7 @@ namespace OnyxCE
                     ListViewItem item = new ListViewItem(nameValue, keyValue);
                     animationFrameView.Items.Add(item);
                 }
+                select.Dispose();
                 animTimer.Interval = 1;
                 Sprite.SetAnimation(animScriptBox.SelectedItem.ToString(), animList);
                 mainWindow = (OnyxCEMain)Owner;
@@ -252,7 +255,7 @@ namespace OnyxCE
                     string val = animationFrameView.Items[i].Text.Substring(6);
                     select.frameSelectNud.Value = Convert.ToDecimal(val);
                     for (int j = 0; j < animList.Count; j++) {
-                        if (((AnimationFrame)animList[j]).index == (int)select.frameSelectNud.Value - 1) {
+                        if (j == i) {
                             int tick_wait = ((AnimationFrame)animList[j]).tick_wait;
                             if (tick_wait < 10) {
                                 tick_wait = 10;
@@ -300,6 +303,7 @@ namespace OnyxCE
                         }
                     }
                 }
+                select.Dispose();
             }
         }
 
@@ -307,7 +311,7 @@ namespace OnyxCE
             int frame = Convert.ToInt32(item.Text.Substring(6)) - 1;
             int tickWait = 0;
             for (int j = 0; j < animList.Count; j++) {
-                if (((AnimationFrame)animList[j]).index == frame) {
+                if (j == Convert.ToInt32(item.ImageKey)) {
                     tickWait = ((AnimationFrame)animList[j]).tick_wait;
                 }
             }

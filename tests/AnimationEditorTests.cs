@@ -84,6 +84,14 @@ public class AnimationEditorTests
             Ui.Click(main, "undoToolStripMenuItem");
             Assert.Equal("F0 W10 F2 W20", main.Sprite.Scripts["walk_down"]);
             Assert.Equal("Frame 1;Frame 3;", Texts(main));
+
+            // Edit shows the wait of the chosen row, not that of another row of the same frame
+            Add(main, 1, 30);
+            Rows(main).Items[0].Selected = true;
+            decimal shown = 0;
+            Answer(d => shown = d.tickWaitNud.Value, false);
+            Ui.Click(main.animEditor, "editFrameButton");
+            Assert.Equal(10, shown);
         }
     }
 
@@ -94,22 +102,24 @@ public class AnimationEditorTests
         {
             Add(main, 2, 10);
             Add(main, 3, 10);
+            // a second row of frame 1 keeps its own wait
+            Add(main, 1, 20);
             ListView rows = Rows(main);
             System.Drawing.Rectangle r = rows.Items[0].Bounds;
             System.Drawing.Point p = rows.PointToScreen(new System.Drawing.Point(r.X + 4, r.Y + r.Height / 2));
             rows.Items[2].Selected = true;
 
             Ui.Raise(rows, "OnDragDrop", new DragEventArgs(new DataObject(new ListViewEx()), 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.Move));
-            Assert.Equal("Frame 1;Frame 2;Frame 3;", Texts(main));
+            Assert.Equal("Frame 1;Frame 2;Frame 3;Frame 1;", Texts(main));
 
             Ui.Raise(rows, "OnDragDrop", new DragEventArgs(new DataObject(rows), 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.Move));
             Application.DoEvents();
-            Assert.Equal("Frame 3;Frame 1;Frame 2;", Texts(main));
-            Assert.Equal("F2 W10 F0 W10 F1 W10", main.Sprite.Scripts["walk_down"]);
+            Assert.Equal("Frame 3;Frame 1;Frame 2;Frame 1;", Texts(main));
+            Assert.Equal("F2 W10 F0 W10 F1 W10 F0 W20", main.Sprite.Scripts["walk_down"]);
             Assert.EndsWith("*", main.Text);
 
             Ui.Click(main, "undoToolStripMenuItem");
-            Assert.Equal("F0 W10 F1 W10 F2 W10", main.Sprite.Scripts["walk_down"]);
+            Assert.Equal("F0 W10 F1 W10 F2 W10 F0 W20", main.Sprite.Scripts["walk_down"]);
         }
     }
 }
