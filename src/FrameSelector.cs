@@ -58,9 +58,9 @@ namespace OnyxCE
 					for(x=0;x<bmp.Width;x+=blockSize)
 					{
 						if(xinc%2==0)
-							trans.FillRectangle(new SolidBrush(System.Drawing.Color.LightGray),x,y,blockSize,blockSize);
+							trans.FillRectangle(Brushes.LightGray,x,y,blockSize,blockSize);
 						else
-							trans.FillRectangle(new SolidBrush(System.Drawing.Color.White),x,y,blockSize,blockSize);
+							trans.FillRectangle(Brushes.White,x,y,blockSize,blockSize);
 						xinc++;
 					}
 					yinc++;
@@ -81,21 +81,25 @@ namespace OnyxCE
 				int i;
 				int curY=2;
 				int maxY=this.Sprite.CurFrameImage.Height;
-				int NumPerLine=(this.ClientSize.Width/(this.Sprite.CurFrameImage.Width+2));
+				// A row holds at least one frame, however narrow the window.
+				int NumPerLine=Math.Max(1,this.ClientSize.Width/(this.Sprite.CurFrameImage.Width+2));
 				int totalHeight=(int) Math.Ceiling((decimal)this.Sprite.NumFrames/(decimal)NumPerLine)*(this.Sprite.CurFrameImage.Height+2)+2;
 				if(panelbgBuffer==null || repaint)
 				{
+					if(panelbgBuffer!=null)
+						panelbgBuffer.Dispose();
 					panelbgBuffer=new Bitmap(this.Width,totalHeight);
 					Graphics panelGraph=Graphics.FromImage(panelbgBuffer);
 					panelGraph.Clear(this.BackColor);
 					for(i=0;i<this.Sprite.NumFrames;)
 					{
 						Bitmap frm=this.Sprite.GetFrame(i);
-						for(int j=2;j+frm.Width<framesPanel.Width;j+=frm.Width+2)
+						for(int j=2;j==2 || j+frm.Width<framesPanel.Width;j+=frm.Width+2)
 						{
 							if(i<this.Sprite.NumFrames)
 							{
-								panelGraph.DrawImage(DrawSingleFrame(frm),j,curY);
+								using(Bitmap single=DrawSingleFrame(frm))
+									panelGraph.DrawImage(single,j,curY);
 								if(frm.Height>maxY)
 									maxY=frm.Height;
 							}
@@ -118,10 +122,10 @@ namespace OnyxCE
 				for(i=0,curY=2;i<this.Sprite.NumFrames;)
 				{
 					Bitmap frm=this.Sprite.GetFrame(i);
-					for(int j=2;j+frm.Width<framesPanel.Width;j+=frm.Width+2)
+					for(int j=2;j==2 || j+frm.Width<framesPanel.Width;j+=frm.Width+2)
 					{
 						if(i<this.Sprite.NumFrames && i==this.Sprite.CurFrame)
-							finalGraph.DrawRectangle(new Pen(new SolidBrush(System.Drawing.Color.Black)),j-1,curY-1,this.Sprite.CurFrameImage.Width+2,this.Sprite.CurFrameImage.Height+2);
+							finalGraph.DrawRectangle(Pens.Black,j-1,curY-1,this.Sprite.CurFrameImage.Width+2,this.Sprite.CurFrameImage.Height+2);
 						i++;
 						if(i<this.Sprite.NumFrames)
 							frm=this.Sprite.GetFrame(i);
@@ -131,8 +135,9 @@ namespace OnyxCE
 				}
 				this.framesPanel.Size=new Size(this.ClientSize.Width,totalHeight);
 				Graphics g=this.framesPanel.CreateGraphics();
-				g.DrawImage(finalImage,framesPanel.Left,framesPanel.Top);				
+				g.DrawImage(finalImage,0,0);
 				finalGraph.Dispose();
+				finalImage.Dispose();
 				g.Dispose();
 			}
 		}
@@ -156,14 +161,14 @@ namespace OnyxCE
 				for(i=0,curY=2;i<this.Sprite.NumFrames;)
 				{
 					Bitmap frm=this.Sprite.GetFrame(i);
-					for(int j=2;j+frm.Width<framesPanel.Width;j+=frm.Width+2)
+					for(int j=2;j==2 || j+frm.Width<framesPanel.Width;j+=frm.Width+2)
 					{
 						if(i<this.Sprite.NumFrames)
 						{
 							if(frm.Height>maxY)
 								maxY=frm.Height;
 							Rectangle r=new Rectangle(j-1,curY-1,frm.Width+2,frm.Height+2);
-							Point p=new Point(e.X-framesPanel.Left,e.Y-framesPanel.Top);
+							Point p=new Point(e.X,e.Y);
 							if(r.Contains(p))
 							{
 								this.Sprite.CurFrame=i;

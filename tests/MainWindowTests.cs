@@ -105,6 +105,18 @@ public class MainWindowTests
             main.pWin.Hide();
             Ui.Raise(panel, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, 9, 4, 0));
             Assert.True(main.pWin.Visible);
+
+            // frames wider than the window stand one a row, 4 high at y = 2, 8, 14; scrolled down
+            // by 6, a click still takes the frame under it
+            Sprite wide = new Sprite(1, 1, 1);
+            wide.FromPNG(Ui.Grid(3, 3, 300, 4));
+            main.Sprite = wide;
+            main.frameSelector.ClientSize = new Size(100, 12);
+            main.frameSelector.Repaint();
+            main.frameSelector.AutoScrollPosition = new Point(0, 6);
+            Application.DoEvents();
+            Ui.Raise(panel, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 15, 0));
+            Assert.Equal(2, main.Sprite.CurFrame);
         }
     }
 
