@@ -15,6 +15,7 @@ namespace OnyxCE
         public Color secondaryColor = Color.White;
 
         private Rectangle toolbarCapture;
+        private System.Collections.Generic.List<Form> hiddenByMinimize = new System.Collections.Generic.List<Form>();
 
         private bool mainMoving;
         private bool colorsLocked;
@@ -161,25 +162,42 @@ namespace OnyxCE
                 if (colors.Visible)
                 {
                     colors.Hide();
+                    hiddenByMinimize.Add(colors);
                 }
 
                 if (pWin.Visible)
                 {
                     pWin.Hide();
+                    hiddenByMinimize.Add(pWin);
                 }
 
                 if (frameSelector.Visible)
                 {
                     frameSelector.Hide();
+                    hiddenByMinimize.Add(frameSelector);
                 }
 
                 if (brushToolbar.Visible)
                 {
                     brushToolbar.Hide();
+                    hiddenByMinimize.Add(brushToolbar);
+                }
+
+                if (animEditor.Visible)
+                {
+                    animEditor.Hide();
+                    hiddenByMinimize.Add(animEditor);
                 }
             }
             else
             {
+                //Bring back the windows that minimizing hid
+                foreach (Form child in hiddenByMinimize)
+                {
+                    child.Show(this);
+                }
+                hiddenByMinimize.Clear();
+
                 OnyxCEMain_Move(sender, e);
             }
         }
@@ -245,8 +263,8 @@ namespace OnyxCE
                     this.ClientSize.Width - 10, this.ClientSize.Height - 50);
 
                 Rectangle expandedToolbarCapture = new Rectangle(this.toolbarCapture.Left - precision, 
-                    this.toolbarCapture.Top - precision, this.toolbarCapture.Width + precision, 
-                    this.toolbarCapture.Height + precision);
+                    this.toolbarCapture.Top - precision, this.toolbarCapture.Width + 2 * precision, 
+                    this.toolbarCapture.Height + 2 * precision);
 
                 if ((colors.Visible) && (expandedToolbarCapture.Contains(colors.Bounds)))
                 {
