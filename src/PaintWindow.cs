@@ -99,10 +99,12 @@ namespace OnyxCE
 			Image image=(System.Drawing.Image)(this.resources.GetObject(brush+"Image"));
 
 			cursorgraph.DrawImage(image,32-image.Width-3,3);
+			cursorgraph.Dispose();
 
 
 			IntPtr hicon = drawnImage.GetHicon();
 			Cursor c = new Cursor(hicon);
+			drawnImage.Dispose();
 			this.Cursor=c;
 			this.curBrush=brush;
 			DrawPaintPanel();
@@ -174,8 +176,8 @@ namespace OnyxCE
 		{
 			if(this.Sprite!=null)
 			{
-				int x=(int) ((e.X-paintPanel.Left)/zoomLevel);
-				int y=(int) ((e.Y-paintPanel.Top)/zoomLevel);
+				int x=(int) (e.X/zoomLevel);
+				int y=(int) (e.Y/zoomLevel);
 				if(x<this.Sprite.CurFrameImage.Width && y<this.Sprite.CurFrameImage.Height && x>=0 && y>=0)
 				{
 					return this.Sprite.CurFrameImage.GetPixel(x,y);
@@ -205,8 +207,8 @@ namespace OnyxCE
 				else
 					return;
 
-				int x=(int) ((e.X-paintPanel.Left)/zoomLevel);
-				int y=(int) ((e.Y-paintPanel.Top)/zoomLevel);
+				int x=(int) (e.X/zoomLevel);
+				int y=(int) (e.Y/zoomLevel);
 				if(x<this.Sprite.CurFrameImage.Width && y<this.Sprite.CurFrameImage.Height && x>=0 && y>=0)
 				{
 					Bitmap map=new Bitmap(this.Sprite.CurFrameImage);
@@ -240,10 +242,10 @@ namespace OnyxCE
 				else
 					return;
 
-				int curx=(int) ((e.X-paintPanel.Left)/zoomLevel);
-				int cury=(int) ((e.Y-paintPanel.Top)/zoomLevel);
-				int lastx=(int) ((Last.X-paintPanel.Left)/zoomLevel);
-				int lasty=(int) ((Last.Y-paintPanel.Top)/zoomLevel);
+				int curx=(int) (e.X/zoomLevel);
+				int cury=(int) (e.Y/zoomLevel);
+				int lastx=(int) (Last.X/zoomLevel);
+				int lasty=(int) (Last.Y/zoomLevel);
 
 				if(curx<this.Sprite.CurFrameImage.Width && cury<this.Sprite.CurFrameImage.Height && curx>=0 && cury>=0 && 
 					lastx<this.Sprite.CurFrameImage.Width && lasty<this.Sprite.CurFrameImage.Height && lastx>=0 && lasty>=0)
@@ -307,8 +309,8 @@ namespace OnyxCE
 				else
 					return;
 
-				int x=(int) ((e.X-paintPanel.Left)/zoomLevel);
-				int y=(int) ((e.Y-paintPanel.Top)/zoomLevel);
+				int x=(int) (e.X/zoomLevel);
+				int y=(int) (e.Y/zoomLevel);
 				if(x<this.Sprite.CurFrameImage.Width && y<this.Sprite.CurFrameImage.Height && x>=0 && y>=0)
 				{
 					Point pt=new Point(x,y);
@@ -318,7 +320,7 @@ namespace OnyxCE
 					int height=this.Sprite.CurFrameImage.Height;
 
 					Color target = map.GetPixel(x,y);
-					if(col.Equals(target))
+					if(col.ToArgb()==target.ToArgb())
 						return;
 
 					Stack st = new System.Collections.Stack(32);
@@ -367,10 +369,10 @@ namespace OnyxCE
 				if(curBrush!="hotSpot")
 					return;
 
-				int curx=(int) ((e.X-paintPanel.Left)/zoomLevel);
-				int cury=(int) ((e.Y-paintPanel.Top)/zoomLevel);
-				int lastx=(int) ((this.lastPos.X-paintPanel.Left)/zoomLevel);
-				int lasty=(int) ((this.lastPos.Y-paintPanel.Top)/zoomLevel);
+				int curx=(int) (e.X/zoomLevel);
+				int cury=(int) (e.Y/zoomLevel);
+				int lastx=(int) (this.lastPos.X/zoomLevel);
+				int lasty=(int) (this.lastPos.Y/zoomLevel);
 				if(curx>this.Sprite.CurFrameImage.Width)
 					curx=this.Sprite.CurFrameImage.Width;
 				if(cury>this.Sprite.CurFrameImage.Height)
@@ -397,6 +399,8 @@ namespace OnyxCE
 				this.paintPanel.Size=new Size(PaintPanelWidth,PaintPanelHeight);
 				if(transBuffer==null || this.paintPanel.Width!=transBuffer.Width)
 				{
+					if(transBuffer!=null)
+						transBuffer.Dispose();
 					transBuffer=new Bitmap(PaintPanelWidth,PaintPanelHeight);
 					Graphics trans=Graphics.FromImage(transBuffer);
 					trans.Clear(Color.White);
@@ -413,9 +417,9 @@ namespace OnyxCE
 						for(x=0;x<transBuffer.Width;x+=blockSize)
 						{
 							if(xinc%2==0)
-								trans.FillRectangle(new SolidBrush(System.Drawing.Color.LightGray),x,y,blockSize,blockSize);
+								trans.FillRectangle(Brushes.LightGray,x,y,blockSize,blockSize);
 							else
-								trans.FillRectangle(new SolidBrush(System.Drawing.Color.White),x,y,blockSize,blockSize);
+								trans.FillRectangle(Brushes.White,x,y,blockSize,blockSize);
 							xinc++;
 						}
 						yinc++;
@@ -427,6 +431,8 @@ namespace OnyxCE
 				if(repaint || curframe!=this.Sprite.CurFrame)
 				{
 					curframe=this.Sprite.CurFrame;
+					if(this.bgBuffer!=null)
+						this.bgBuffer.Dispose();
 					this.bgBuffer=new Bitmap(transBuffer.Width,transBuffer.Height);
 					Graphics graph=Graphics.FromImage(bgBuffer);
 					
@@ -440,7 +446,8 @@ namespace OnyxCE
 							for(int j=0;j<bgBuffer.Width;j+=barwidth)
 							{
 								Color col=this.Sprite.CurFrameImage.GetPixel(j/barwidth,i/barwidth);
-								graph.FillRectangle(new SolidBrush(col),j,i,barwidth,barwidth);
+								using(SolidBrush b=new SolidBrush(col))
+									graph.FillRectangle(b,j,i,barwidth,barwidth);
 							}
 						}
 					}
@@ -467,8 +474,9 @@ namespace OnyxCE
 				}
 				this.paintPanel.Size=new Size(PaintPanelWidth,PaintPanelHeight);
 				Graphics g=this.paintPanel.CreateGraphics();
-				g.DrawImage(finalImage,paintPanel.Left,paintPanel.Top);				
+				g.DrawImage(finalImage,0,0);
 				finalGraph.Dispose();
+				finalImage.Dispose();
 				g.Dispose();
 			}
 			else

@@ -57,6 +57,13 @@ public class PaintWindowTests
                 Assert.Equal(Color.Black.ToArgb(), Ui.Pixel(main, 1, y).ToArgb());
                 Assert.Equal(Color.Red.ToArgb(), Ui.Pixel(main, 3, y).ToArgb());
             }
+            // filling a black dot with black (the named Color.Black) is no edit: Undo takes the dot
+            Ui.Click(main.brushToolbar, "pixelEditButton");
+            Ui.Paint(main, MouseButtons.Left, 3, 0);
+            Ui.Click(main.brushToolbar, "floodFillButton");
+            Ui.Paint(main, MouseButtons.Left, 3, 0);
+            Ui.Click(main, "undoToolStripMenuItem");
+            Assert.Equal(Color.Red.ToArgb(), Ui.Pixel(main, 3, 0).ToArgb());
 
             Ui.Click(main.brushToolbar, "eraserButton");
             Ui.Paint(main, MouseButtons.Left, 3, 3);
@@ -110,6 +117,14 @@ public class PaintWindowTests
             Ui.Raise(Ui.Get(main, "viewToolStripMenuItem"), "OnPaint", new PaintEventArgs(main.CreateGraphics(), Rectangle.Empty));
             Assert.True(((ToolStripMenuItem)Ui.Get(main, "viewZoom300")).Checked);
             Assert.False(((ToolStripMenuItem)Ui.Get(main, "viewZoom200")).Checked);
+
+            // scrolled down, the pixel under the pointer is still the one painted
+            main.pWin.ClientSize = new Size(30, 30);
+            Ui.Click(main, "viewZoom1600");
+            main.pWin.AutoScrollPosition = new Point(0, 40);
+            Application.DoEvents();
+            Ui.Paint(main, MouseButtons.Left, 1, 4);
+            Assert.Equal(Color.Black.ToArgb(), Ui.Pixel(main, 1, 4).ToArgb());
         }
     }
 }
