@@ -19,7 +19,7 @@ namespace OnyxCE
     {
         /// <summary>
         /// One history stack whose last element is the top. savepoint holds the list length
-        /// recorded by the last SavePoint call.
+        /// recorded by the last SavePoint call, or -1 once DropSavePoint finds it out of reach.
         /// </summary>
         private class UndoList
         {
@@ -171,6 +171,7 @@ namespace OnyxCE
                 // redo because those entries no longer follow from the current state.
                 this.undo.list.Add(new UndoRedoHotSpot(this.hotSpot));
                 this.redo.Clear();
+                this.DropSavePoint();
                 this.hotSpot = value;
                 this.saved = false;
             }
@@ -182,6 +183,7 @@ namespace OnyxCE
             // for undo to restore it.
             this.undo.list.Add(new UndoRedoFrame((Bitmap)this.frames[index], index));
             this.redo.Clear();
+            this.DropSavePoint();
             this.frames[index] = newframe;
             this.saved = false;
         }
@@ -209,6 +211,7 @@ namespace OnyxCE
             // it back.
             this.undo.list.Add(new UndoRedoScript(key, this.Scripts[key]));
             this.redo.Clear();
+            this.DropSavePoint();
             this.Scripts[key] = tmps;
             this.saved = false;
         }
@@ -226,12 +229,12 @@ namespace OnyxCE
             int idx = 0;
             bool done = false;
 
-            // Each pass reads from idx: i is the next "F" and u the next space. With no space left
-            // it reads the index up to the end of the string; otherwise it also takes the next "W"
-            // after that space and reads its number as the wait. Tracing "F0 W10": i = 0, u = 2,
-            // wn = 3, wu = -1 so end = 6 and wu = 5; the index reads "0 " as 0, since
-            // Convert.ToInt32 accepts surrounding whitespace, the wait reads "10", and idx = 6
-            // ends the loop.
+            // Each pass reads from idx: i is the next "F" and u the next space. With no space left,
+            // or when the token after that space is not a "W", it reads the index alone and the
+            // frame has no wait; otherwise it also reads the number of that "W" as the wait.
+            // Tracing "F0 W10": i = 0, u = 2, wn = 3, wu = -1 so end = 6 and wu = 5; the index
+            // reads "0 " as 0, since Convert.ToInt32 accepts surrounding whitespace, the wait reads
+            // "10", and idx = 6 ends the loop.
             while (!done)
             {
                 if (idx >= chunk.Length)
@@ -241,14 +244,14 @@ namespace OnyxCE
                 }
                 int i = chunk.IndexOf("F", idx);
                 int u = chunk.IndexOf(" ", idx);
-                if (u == -1)
+                if (u == -1 || chunk.IndexOf("W", u) != u + 1)
                 {
                     if (i != -1)
                     {
-                        // end is where the next pass starts; with no space it becomes the string
-                        // length and u moves to the last character so the substring runs to the
-                        // end. Example "F0": u becomes 1 and the substring from index 1 of length
-                        // 1 is "0".
+                        // end is where the next pass starts, just after the space; with no space
+                        // it becomes the string length and u moves to the last character so the
+                        // substring runs to the end. Example "F0": u becomes 1 and the substring
+                        // from index 1 of length 1 is "0"; in "F2 F3" the first pass reads "2 ".
                         int end = u+1;
                         if (u == -1) { 
                             end = chunk.Length;
@@ -375,7 +378,7 @@ namespace OnyxCE
                     // 0, so saved becomes true again.
                     if (redo.savepoint == redo.list.Count) this.SavePoint(); else this.saved = false;
                 }
-                else if (t.Name == "UndoRedoFrame")
+                else if (t.Name == "UndoRedoFrameList")
                 {
                     UndoRedoFrameList urf = (UndoRedoFrameList)redo.list[redo.list.Count - 1];
                     undo.list.Add(new UndoRedoFrameList(urf.frames));
@@ -417,6 +420,16 @@ namespace OnyxCE
             this.undo.savepoint = this.undo.list.Count;
             this.redo.savepoint = this.redo.list.Count;
             this.saved = true;
+        }
+
+        /// <summary>
+        /// Called by each new edit once redo is cleared: the saved state cannot be reached by redo
+        /// any more, and not at all if it lay in the redo history just dropped.
+        /// </summary>
+        private void DropSavePoint()
+        {
+            if (this.undo.savepoint >= this.undo.list.Count) this.undo.savepoint = -1;
+            this.redo.savepoint = -1;
         }
 
         /// <summary>
@@ -487,7 +500,9 @@ namespace OnyxCE
         /// </summary>
         public bool FromPNG(string fileName)
         {
-            Bitmap tmp = new Bitmap(Image.FromFile(fileName));
+            Image file = Image.FromFile(fileName);
+            Bitmap tmp = new Bitmap(file);
+            file.Dispose();
             int pw, ph;
             int y,xx,yy;
             pw = 0;
@@ -547,6 +562,7 @@ namespace OnyxCE
                     }
                     yy = yy + ph + 1;
                 }
+                tmp.Dispose();
                 this.hotSpot = new Rectangle(0, ph /2, pw, ph/2);
                 this.Metadata = new StringDictionary();
                 this.NewScripts();
@@ -559,6 +575,7 @@ namespace OnyxCE
             {
                 // Reached when no line pixel was found on row 1 or column 1, so pw or ph stayed 0;
                 // the current sprite is left as it was.
+                tmp.Dispose();
                 MessageBox.Show(String.Format("The image you selected, {0}, did not load properly.  It is probably not a spriteset.", fileName));
                 return false;
             }
@@ -658,6 +675,7 @@ namespace OnyxCE
             }
             gr.Dispose();
             canvas.Save(fileName);
+            canvas.Dispose();
             // Writing the grid also marks the sprite as saved at the current history position.
             this.SavePoint();
         }

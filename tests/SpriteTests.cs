@@ -92,10 +92,21 @@ public class SpriteTests
         s.RedoLast();
         Assert.True(s.Saved);
 
-        // a new edit empties redo
+        // a new edit empties redo, and the saved state left in it is not come back to
         s.UndoLast();
         s.HotSpot = new Rectangle(2, 2, 2, 2);
         Assert.False(s.CanRedo);
+        s.HotSpot = new Rectangle(3, 3, 3, 3);
+        s.UndoLast();
+        Assert.False(s.Saved);
+
+        // nor is it by redoing an edit made after the save
+        s.SavePNG(4, Ui.Temp(".png"));
+        s.HotSpot = new Rectangle(4, 4, 4, 4);
+        s.HotSpot = new Rectangle(5, 5, 5, 5);
+        s.UndoLast();
+        s.RedoLast();
+        Assert.False(s.Saved);
     }
 
     [Fact]
@@ -123,5 +134,16 @@ public class SpriteTests
         AnimationFrame idle = (AnimationFrame)s.GetAnimation("idle_down")[0];
         Assert.Equal(0, idle.index);
         Assert.Equal(0, idle.tick_wait);
+
+        // frames with no wait, alone or before one with a wait, as SetAnimation writes them
+        s.Scripts["idle_up"] = "F1 F2";
+        s.Scripts["walk_up"] = "F2 F3 W10";
+        ArrayList none = s.GetAnimation("idle_up"), mixed = s.GetAnimation("walk_up");
+        Assert.Equal(2, none.Count);
+        Assert.Equal(2, ((AnimationFrame)none[1]).index);
+        Assert.Equal(2, mixed.Count);
+        Assert.Equal(0, ((AnimationFrame)mixed[0]).tick_wait);
+        Assert.Equal(3, ((AnimationFrame)mixed[1]).index);
+        Assert.Equal(10, ((AnimationFrame)mixed[1]).tick_wait);
     }
 }
