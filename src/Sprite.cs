@@ -225,7 +225,6 @@ namespace OnyxCE
             ArrayList IL = new ArrayList();
             string chunk = this.Scripts[key];
             int index, wait;
-            string num;
             int idx = 0;
             bool done = false;
 
