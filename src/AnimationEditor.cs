@@ -96,7 +96,7 @@ namespace OnyxCE
                 }
                 animScriptBox.Items.Clear();
                 foreach (DictionaryEntry item in Sprite.Scripts) {
-                        animScriptBox.Items.Add((string)item.Key);
+                        animScriptBox.Items.Add(item.Key);
                 }
                 ArrayList list = ArrayList.Adapter(animScriptBox.Items);
                 list.Sort();
@@ -150,7 +150,7 @@ namespace OnyxCE
                 
                 Graphics gr = animPanel.CreateGraphics();
                 gr.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
-                gr.DrawImage(buffer, 4, 4, (int)((decimal)buffer.Width * zoomNud.Value), (int)((decimal)buffer.Height * zoomNud.Value));
+                gr.DrawImage(buffer, 4, 4, (int)(buffer.Width * zoomNud.Value), (int)(buffer.Height * zoomNud.Value));
                 g.Dispose();
                 gr.Dispose();
                 buffer.Dispose();
@@ -262,12 +262,11 @@ namespace OnyxCE
                             } else if (tick_wait > 100) {
                                 tick_wait = 100;
                             }
-                            select.tickWaitNud.Value = (decimal)tick_wait;
+                            select.tickWaitNud.Value = tick_wait;
                         }
                     }
                     if (select.ShowDialog(this) == DialogResult.OK) {
                         ArrayList temp = new ArrayList(animList.Count);
-                        temp.Clear();
                         animationFrameView.Items.Clear();
                         animFrames.Images.Clear();
                         for (int j = 0; j < animList.Count; j++) {
@@ -285,7 +284,7 @@ namespace OnyxCE
                                 ListViewItem item = new ListViewItem(nameValue, keyValue);
                                 animationFrameView.Items.Add(item);
                             } else {
-                                temp.Add((AnimationFrame)animList[j]);
+                                temp.Add(animList[j]);
                                 string keyValue = string.Format("{0}", j);
                                 string nameValue = string.Format("Frame {0}", ((AnimationFrame)animList[j]).index + 1);
                                 animFrames.Images.Add(keyValue, ((AnimationFrame)animList[j]).frame);
@@ -321,7 +320,6 @@ namespace OnyxCE
         private void ResetAnimList() {
             if (animList.Count > 0) {
                 ArrayList temp = new ArrayList();
-                temp.Clear();
                 foreach (ListViewItem item in animationFrameView.Items) {
                     AnimationFrame curFrame = animFrameFromListItem(item);
                     temp.Add(curFrame);
