@@ -460,8 +460,7 @@ namespace OnyxCE
 				finalGraph.DrawImage(this.bgBuffer,0,0);
 				if(curBrush=="hotSpot")
 				{
-					Rectangle r=this.Sprite.HotSpot;
-					Rectangle rec=new Rectangle((int) (r.X*zoomLevel),(int) (this.Sprite.HotSpot.Y*zoomLevel),(int) (this.Sprite.HotSpot.Width*zoomLevel),(int) (this.Sprite.HotSpot.Height*zoomLevel));
+					Rectangle rec=new Rectangle((int) (this.Sprite.HotSpot.X*zoomLevel),(int) (this.Sprite.HotSpot.Y*zoomLevel),(int) (this.Sprite.HotSpot.Width*zoomLevel),(int) (this.Sprite.HotSpot.Height*zoomLevel));
 					finalGraph.FillRectangle(new SolidBrush(Color.FromArgb(127,Color.White)),rec);
 					finalGraph.DrawRectangle(new Pen(new SolidBrush(Color.Black)),rec.X,rec.Y,rec.Width-1,rec.Height-1);
 					if(shouldPaint)
